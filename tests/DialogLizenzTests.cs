@@ -116,9 +116,19 @@ namespace Tests
             seiten.SelectedTab = seiten.TabPages.Cast<TabPage>().Single(s => s.Name == name);
         }
 
-        private static string[] Seiten(Form fenster)
+        /// <summary>
+        /// Lädt die Lizenz, liest die Demo Seite des geöffneten Dialogs und schließt ihn mit "Beenden"
+        /// </summary>
+        private static (string Text, string Knopf, string[] Seiten) DemoSeiteLesen(DialogLizenz dialog)
         {
-            return ((XtraTabControl)Element(fenster, "TabPage_Manager")).TabPages.Cast<TabPage>().Select(s => s.Name).ToArray();
+            var seite = default((string, string, string[]));
+            Bedienen(dialog.LoadLicenseData, f =>
+            {
+                var seiten = ((XtraTabControl)Element(f, "TabPage_Manager")).TabPages.Cast<TabPage>().Select(s => s.Name).ToArray();
+                seite = (Element(f, "LabelDemo").Text, Element(f, "CmdDemo").Text, seiten);
+                Klicken(f, "CmdCancelDemo");
+            });
+            return seite;
         }
 
         #endregion
@@ -130,20 +140,12 @@ namespace Tests
         {
             using (var dialog = NeuerDialog())
             {
-                string text = null, knopf = null;
-                string[] seiten = null;
-                Bedienen(dialog.LoadLicenseData, f =>
-                {
-                    text = Element(f, "LabelDemo").Text;
-                    knopf = Element(f, "CmdDemo").Text;
-                    seiten = Seiten(f);
-                    Klicken(f, "CmdCancelDemo");
-                });
+                var seite = DemoSeiteLesen(dialog);
 
-                Assert.Contains("konnte keine Demo Lizenz", text);
-                Assert.Contains("Problem: " + Ablehnung + "GetLicense ab.", text);
-                Assert.Equal("Erneut versuchen", knopf);
-                Assert.Equal(new[] { "TabPage_Demo" }, seiten);
+                Assert.Contains("konnte keine Demo Lizenz", seite.Text);
+                Assert.Contains("Problem: " + Ablehnung + "GetLicense ab.", seite.Text);
+                Assert.Equal("Erneut versuchen", seite.Knopf);
+                Assert.Equal(new[] { "TabPage_Demo" }, seite.Seiten);
                 Assert.False(dialog.IsLicenseOK);
                 Assert.Equal("", Gespeichert(dialog));
                 Assert.Contains("\"ClientUniqID\":\"Arbeitsplatz-1\"", server.Anfragen("GetLicense", seit).Single());
@@ -211,19 +213,11 @@ namespace Tests
             using (var dialog = NeuerDialog())
             {
                 var gespeichert = AbgelaufeneLizenzSpeichern(dialog);
-                string text = null, knopf = null;
-                string[] seiten = null;
-                Bedienen(dialog.LoadLicenseData, f =>
-                {
-                    text = Element(f, "LabelDemo").Text;
-                    knopf = Element(f, "CmdDemo").Text;
-                    seiten = Seiten(f);
-                    Klicken(f, "CmdCancelDemo");
-                });
+                var seite = DemoSeiteLesen(dialog);
 
-                Assert.Contains("Die Demo Lizenz ist gültig bis: " + DateTime.Today.AddDays(-3).ToString("D"), text);
-                Assert.Equal("Demo weiter testen", knopf);
-                Assert.Equal(new[] { "TabPage_Demo", "TabPage_Activation", "TabPage_Order" }, seiten);
+                Assert.Contains("Die Demo Lizenz ist gültig bis: " + DateTime.Today.AddDays(-3).ToString("D"), seite.Text);
+                Assert.Equal("Demo weiter testen", seite.Knopf);
+                Assert.Equal(new[] { "TabPage_Demo", "TabPage_Activation", "TabPage_Order" }, seite.Seiten);
                 Assert.Equal(gespeichert, Gespeichert(dialog));
                 Assert.Empty(server.Anfragen("GetLicense", seit));
             }
@@ -235,7 +229,7 @@ namespace Tests
             using (var dialog = NeuerDialog())
             {
                 var gespeichert = AbgelaufeneLizenzSpeichern(dialog, pruefen: DateTime.Today.AddDays(-1));
-                Bedienen(dialog.LoadLicenseData, f => Klicken(f, "CmdCancelDemo"));
+                DemoSeiteLesen(dialog);
 
                 var anfragen = server.Anfragen().Skip(seit).ToList();
                 Assert.StartsWith("Modul=Status ", anfragen[0]);
@@ -345,14 +339,7 @@ namespace Tests
             using (var dialog = NeuerDialog())
             {
                 AbgelaufeneLizenzSpeichern(dialog, demo, arbeitsplatz);
-                string knopf = null;
-                Bedienen(dialog.LoadLicenseData, f =>
-                {
-                    knopf = Element(f, "CmdDemo").Text;
-                    Klicken(f, "CmdCancelDemo");
-                });
-
-                Assert.Equal("Erneut versuchen", knopf);
+                Assert.Equal("Erneut versuchen", DemoSeiteLesen(dialog).Knopf);
                 Assert.Single(server.Anfragen("GetLicense", seit));
                 Assert.Equal("", Gespeichert(dialog));
             }

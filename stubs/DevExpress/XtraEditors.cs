@@ -109,22 +109,24 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>
-    /// Eigenschaften eines Eingabefeldes, die der Designer zwischen BeginInit und EndInit setzt
+    /// Eigenschaften eines Eingabefeldes, die der Designer zwischen BeginInit und EndInit setzt; einige wirken auf das Feld selbst
     /// </summary>
-    public class Eigenschaften : ISupportInitialize
+    public class Eigenschaften<T> : ISupportInitialize
     {
+        protected readonly T besitzer;
+
+        internal Eigenschaften(T besitzer)
+        {
+            this.besitzer = besitzer;
+        }
+
         void ISupportInitialize.BeginInit() { }
         void ISupportInitialize.EndInit() { }
     }
 
-    public class TextEditEigenschaften : Eigenschaften
+    public class TextEditEigenschaften : Eigenschaften<TextBox>
     {
-        private readonly TextBox besitzer;
-
-        internal TextEditEigenschaften(TextBox besitzer)
-        {
-            this.besitzer = besitzer;
-        }
+        internal TextEditEigenschaften(TextBox besitzer) : base(besitzer) { }
 
         public int MaxLength
         {
@@ -157,14 +159,9 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    public class ComboBoxEigenschaften : Eigenschaften
+    public class ComboBoxEigenschaften : Eigenschaften<ComboBox>
     {
-        private readonly ComboBox besitzer;
-
-        internal ComboBoxEigenschaften(ComboBox besitzer)
-        {
-            this.besitzer = besitzer;
-        }
+        internal ComboBoxEigenschaften(ComboBox besitzer) : base(besitzer) { }
 
         public ComboBox.ObjectCollection Items
         {
@@ -196,14 +193,9 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    public class CheckEditEigenschaften : Eigenschaften
+    public class CheckEditEigenschaften : Eigenschaften<CheckBox>
     {
-        private readonly CheckBox besitzer;
-
-        internal CheckEditEigenschaften(CheckBox besitzer)
-        {
-            this.besitzer = besitzer;
-        }
+        internal CheckEditEigenschaften(CheckBox besitzer) : base(besitzer) { }
 
         public string Caption
         {
