@@ -73,7 +73,7 @@ namespace BeldeTro.Soap.Apps
 		internal DevExpress.XtraEditors.SimpleButton CmdOrder;
 		internal DevExpress.XtraEditors.SimpleButton CmdCancelActivate;
 		internal DevExpress.XtraEditors.SimpleButton CmdCancelDemo;
-		private DevExpress.XtraTab.XtraTabControl TabPage_Manager;
+		private DevExpress.XtraTab.XtraTabControl TabControl_Manager;
 		private DevExpress.XtraTab.XtraTabPage TabPage_Demo;
 		private DevExpress.XtraTab.XtraTabPage TabPage_Activation;
 		private DevExpress.XtraTab.XtraTabPage TabPage_Order;
@@ -81,8 +81,8 @@ namespace BeldeTro.Soap.Apps
 		internal DevExpress.XtraEditors.SimpleButton CmdCancelOrder;
 		internal DevExpress.XtraEditors.SimpleButton CmdDeactivate;
 		internal DevExpress.XtraEditors.TextEdit LizenzNummer;
-		private DevExpress.XtraEditors.LabelControl labelControl1;
-		private DevExpress.XtraEditors.GroupControl groupControl1;
+		private DevExpress.XtraEditors.LabelControl LizenzNummerLabel;
+		private DevExpress.XtraEditors.GroupControl RegisterDatenGroup;
 		private DevExpress.XtraEditors.TextEdit RegOrt;
 		private DevExpress.XtraEditors.TextEdit RegEMail;
 		private DevExpress.XtraEditors.LabelControl StrasseLabel;
@@ -571,7 +571,7 @@ namespace BeldeTro.Soap.Apps
 				TabPage_Activation.PageVisible = false;
 				TabPage_Order.PageVisible = false;
 
-				TabPage_Manager.SelectedTabPage = TabPage_Demo;
+				TabControl_Manager.SelectedTabPage = TabPage_Demo;
 
 				this.IsLicenseOK = false;
 
@@ -609,7 +609,7 @@ namespace BeldeTro.Soap.Apps
 				TabPage_Activation.PageVisible = true;
 				TabPage_Order.PageVisible = true;
 
-				TabPage_Manager.SelectedTabPage = TabPage_Demo;
+				TabControl_Manager.SelectedTabPage = TabPage_Demo;
 
 				IsLicenseOK = false;
 
@@ -641,7 +641,7 @@ namespace BeldeTro.Soap.Apps
 				TabPage_Demo.PageVisible = false;
 				TabPage_Order.PageVisible = false;
 
-				TabPage_Manager.SelectedTabPage = TabPage_Activation;
+				TabControl_Manager.SelectedTabPage = TabPage_Activation;
 
 				IsLicenseOK = true;
 			}
@@ -1127,11 +1127,11 @@ namespace BeldeTro.Soap.Apps
 			this.CmdOrder = new DevExpress.XtraEditors.SimpleButton();
 			this.CmdCancelActivate = new DevExpress.XtraEditors.SimpleButton();
 			this.CmdCancelDemo = new DevExpress.XtraEditors.SimpleButton();
-			this.TabPage_Manager = new DevExpress.XtraTab.XtraTabControl();
+			this.TabControl_Manager = new DevExpress.XtraTab.XtraTabControl();
 			this.TabPage_Demo = new DevExpress.XtraTab.XtraTabPage();
 			this.LabelDemo = new DevExpress.XtraEditors.LabelControl();
 			this.TabPage_Activation = new DevExpress.XtraTab.XtraTabPage();
-			this.groupControl1 = new DevExpress.XtraEditors.GroupControl();
+			this.RegisterDatenGroup = new DevExpress.XtraEditors.GroupControl();
 			this.RegNewsLetter = new DevExpress.XtraEditors.CheckEdit();
 			this.RegOrt = new DevExpress.XtraEditors.TextEdit();
 			this.RegEMail = new DevExpress.XtraEditors.TextEdit();
@@ -1149,18 +1149,18 @@ namespace BeldeTro.Soap.Apps
 			this.LandLabel = new DevExpress.XtraEditors.LabelControl();
 			this.RegTelefon = new DevExpress.XtraEditors.TextEdit();
 			this.LizenzNummer = new DevExpress.XtraEditors.TextEdit();
-			this.labelControl1 = new DevExpress.XtraEditors.LabelControl();
+			this.LizenzNummerLabel = new DevExpress.XtraEditors.LabelControl();
 			this.CmdDeactivate = new DevExpress.XtraEditors.SimpleButton();
 			this.CmdActivate = new DevExpress.XtraEditors.SimpleButton();
 			this.TabPage_Order = new DevExpress.XtraTab.XtraTabPage();
 			this.LabelOrder = new DevExpress.XtraEditors.LabelControl();
 			this.CmdCancelOrder = new DevExpress.XtraEditors.SimpleButton();
-			((System.ComponentModel.ISupportInitialize)(this.TabPage_Manager)).BeginInit();
-			this.TabPage_Manager.SuspendLayout();
+			((System.ComponentModel.ISupportInitialize)(this.TabControl_Manager)).BeginInit();
+			this.TabControl_Manager.SuspendLayout();
 			this.TabPage_Demo.SuspendLayout();
 			this.TabPage_Activation.SuspendLayout();
-			((System.ComponentModel.ISupportInitialize)(this.groupControl1)).BeginInit();
-			this.groupControl1.SuspendLayout();
+			((System.ComponentModel.ISupportInitialize)(this.RegisterDatenGroup)).BeginInit();
+			this.RegisterDatenGroup.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.RegNewsLetter.Properties)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.RegOrt.Properties)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.RegEMail.Properties)).BeginInit();
@@ -1222,17 +1222,17 @@ namespace BeldeTro.Soap.Apps
 			this.CmdCancelDemo.TabStop = false;
 			this.CmdCancelDemo.Text = "Beenden";
 			// 
-			// TabPage_Manager
+			// TabControl_Manager
 			// 
-			this.TabPage_Manager.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
+			this.TabControl_Manager.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-			this.TabPage_Manager.HeaderLocation = DevExpress.XtraTab.TabHeaderLocation.Bottom;
-			this.TabPage_Manager.Location = new System.Drawing.Point(12, 5);
-			this.TabPage_Manager.Name = "TabPage_Manager";
-			this.TabPage_Manager.SelectedTabPage = this.TabPage_Demo;
-			this.TabPage_Manager.Size = new System.Drawing.Size(510, 370);
-			this.TabPage_Manager.TabIndex = 87;
-			this.TabPage_Manager.TabPages.AddRange(new DevExpress.XtraTab.XtraTabPage[] {
+			this.TabControl_Manager.HeaderLocation = DevExpress.XtraTab.TabHeaderLocation.Bottom;
+			this.TabControl_Manager.Location = new System.Drawing.Point(12, 5);
+			this.TabControl_Manager.Name = "TabControl_Manager";
+			this.TabControl_Manager.SelectedTabPage = this.TabPage_Demo;
+			this.TabControl_Manager.Size = new System.Drawing.Size(510, 370);
+			this.TabControl_Manager.TabIndex = 87;
+			this.TabControl_Manager.TabPages.AddRange(new DevExpress.XtraTab.XtraTabPage[] {
             this.TabPage_Demo,
             this.TabPage_Activation,
             this.TabPage_Order});
@@ -1269,9 +1269,9 @@ namespace BeldeTro.Soap.Apps
 			// 
 			// TabPage_Activation
 			// 
-			this.TabPage_Activation.Controls.Add(this.groupControl1);
+			this.TabPage_Activation.Controls.Add(this.RegisterDatenGroup);
 			this.TabPage_Activation.Controls.Add(this.LizenzNummer);
-			this.TabPage_Activation.Controls.Add(this.labelControl1);
+			this.TabPage_Activation.Controls.Add(this.LizenzNummerLabel);
 			this.TabPage_Activation.Controls.Add(this.CmdDeactivate);
 			this.TabPage_Activation.Controls.Add(this.CmdActivate);
 			this.TabPage_Activation.Controls.Add(this.CmdCancelActivate);
@@ -1279,31 +1279,31 @@ namespace BeldeTro.Soap.Apps
 			this.TabPage_Activation.Size = new System.Drawing.Size(508, 345);
 			this.TabPage_Activation.Text = "Programm freischalten";
 			// 
-			// groupControl1
+			// RegisterDatenGroup
 			// 
-			this.groupControl1.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
+			this.RegisterDatenGroup.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-			this.groupControl1.Controls.Add(this.RegNewsLetter);
-			this.groupControl1.Controls.Add(this.RegOrt);
-			this.groupControl1.Controls.Add(this.RegEMail);
-			this.groupControl1.Controls.Add(this.StrasseLabel);
-			this.groupControl1.Controls.Add(this.Name2Label);
-			this.groupControl1.Controls.Add(this.PLZLabel);
-			this.groupControl1.Controls.Add(this.Name1Label);
-			this.groupControl1.Controls.Add(this.RegName2);
-			this.groupControl1.Controls.Add(this.RegName1);
-			this.groupControl1.Controls.Add(this.RegStrasse);
-			this.groupControl1.Controls.Add(this.EMailLabel);
-			this.groupControl1.Controls.Add(this.RegPLZ);
-			this.groupControl1.Controls.Add(this.RegLand);
-			this.groupControl1.Controls.Add(this.TelefonLabel);
-			this.groupControl1.Controls.Add(this.LandLabel);
-			this.groupControl1.Controls.Add(this.RegTelefon);
-			this.groupControl1.Location = new System.Drawing.Point(13, 43);
-			this.groupControl1.Name = "groupControl1";
-			this.groupControl1.Size = new System.Drawing.Size(485, 255);
-			this.groupControl1.TabIndex = 90;
-			this.groupControl1.Text = "Für wen soll diese Produkt registriert werden?";
+			this.RegisterDatenGroup.Controls.Add(this.RegNewsLetter);
+			this.RegisterDatenGroup.Controls.Add(this.RegOrt);
+			this.RegisterDatenGroup.Controls.Add(this.RegEMail);
+			this.RegisterDatenGroup.Controls.Add(this.StrasseLabel);
+			this.RegisterDatenGroup.Controls.Add(this.Name2Label);
+			this.RegisterDatenGroup.Controls.Add(this.PLZLabel);
+			this.RegisterDatenGroup.Controls.Add(this.Name1Label);
+			this.RegisterDatenGroup.Controls.Add(this.RegName2);
+			this.RegisterDatenGroup.Controls.Add(this.RegName1);
+			this.RegisterDatenGroup.Controls.Add(this.RegStrasse);
+			this.RegisterDatenGroup.Controls.Add(this.EMailLabel);
+			this.RegisterDatenGroup.Controls.Add(this.RegPLZ);
+			this.RegisterDatenGroup.Controls.Add(this.RegLand);
+			this.RegisterDatenGroup.Controls.Add(this.TelefonLabel);
+			this.RegisterDatenGroup.Controls.Add(this.LandLabel);
+			this.RegisterDatenGroup.Controls.Add(this.RegTelefon);
+			this.RegisterDatenGroup.Location = new System.Drawing.Point(13, 43);
+			this.RegisterDatenGroup.Name = "RegisterDatenGroup";
+			this.RegisterDatenGroup.Size = new System.Drawing.Size(485, 255);
+			this.RegisterDatenGroup.TabIndex = 90;
+			this.RegisterDatenGroup.Text = "Für wen soll diese Produkt registriert werden?";
 			// 
 			// RegNewsLetter
 			// 
@@ -1490,13 +1490,13 @@ namespace BeldeTro.Soap.Apps
 			this.LizenzNummer.Size = new System.Drawing.Size(206, 25);
 			this.LizenzNummer.TabIndex = 0;
 			// 
-			// labelControl1
+			// LizenzNummerLabel
 			// 
-			this.labelControl1.Location = new System.Drawing.Point(13, 14);
-			this.labelControl1.Name = "labelControl1";
-			this.labelControl1.Size = new System.Drawing.Size(71, 13);
-			this.labelControl1.TabIndex = 87;
-			this.labelControl1.Text = "Lizenz Nummer";
+			this.LizenzNummerLabel.Location = new System.Drawing.Point(13, 14);
+			this.LizenzNummerLabel.Name = "LizenzNummerLabel";
+			this.LizenzNummerLabel.Size = new System.Drawing.Size(71, 13);
+			this.LizenzNummerLabel.TabIndex = 87;
+			this.LizenzNummerLabel.Text = "Lizenz Nummer";
 			// 
 			// CmdDeactivate
 			// 
@@ -1570,21 +1570,21 @@ namespace BeldeTro.Soap.Apps
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.ClientSize = new System.Drawing.Size(534, 382);
 			this.ControlBox = false;
-			this.Controls.Add(this.TabPage_Manager);
+			this.Controls.Add(this.TabControl_Manager);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
 			this.MaximizeBox = false;
 			this.MinimizeBox = false;
 			this.Name = "DialogLizenz";
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 			this.Text = "Produktaktivierung";
-			((System.ComponentModel.ISupportInitialize)(this.TabPage_Manager)).EndInit();
-			this.TabPage_Manager.ResumeLayout(false);
+			((System.ComponentModel.ISupportInitialize)(this.TabControl_Manager)).EndInit();
+			this.TabControl_Manager.ResumeLayout(false);
 			this.TabPage_Demo.ResumeLayout(false);
 			this.TabPage_Activation.ResumeLayout(false);
 			this.TabPage_Activation.PerformLayout();
-			((System.ComponentModel.ISupportInitialize)(this.groupControl1)).EndInit();
-			this.groupControl1.ResumeLayout(false);
-			this.groupControl1.PerformLayout();
+			((System.ComponentModel.ISupportInitialize)(this.RegisterDatenGroup)).EndInit();
+			this.RegisterDatenGroup.ResumeLayout(false);
+			this.RegisterDatenGroup.PerformLayout();
 			((System.ComponentModel.ISupportInitialize)(this.RegNewsLetter.Properties)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.RegOrt.Properties)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.RegEMail.Properties)).EndInit();

@@ -112,7 +112,7 @@ namespace Tests
         /// </summary>
         private static void SeiteWaehlen(Form fenster, string name)
         {
-            var seiten = (XtraTabControl)Element(fenster, "TabPage_Manager");
+            var seiten = (XtraTabControl)Element(fenster, "TabControl_Manager");
             seiten.SelectedTab = seiten.TabPages.Cast<TabPage>().Single(s => s.Name == name);
         }
 
@@ -124,7 +124,7 @@ namespace Tests
             var seite = default((string, string, string[]));
             Bedienen(dialog.LoadLicenseData, f =>
             {
-                var seiten = ((XtraTabControl)Element(f, "TabPage_Manager")).TabPages.Cast<TabPage>().Select(s => s.Name).ToArray();
+                var seiten = ((XtraTabControl)Element(f, "TabControl_Manager")).TabPages.Cast<TabPage>().Select(s => s.Name).ToArray();
                 seite = (Element(f, "LabelDemo").Text, Element(f, "CmdDemo").Text, seiten);
                 Klicken(f, "CmdCancelDemo");
             });
