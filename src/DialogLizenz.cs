@@ -682,14 +682,10 @@ namespace BeldeTro.Soap.Apps
 		/// <returns></returns>
 		private string GetOrderText()
 		{
-			string sValue = "";
-
-			sValue = "Um <u>" + DisplayProduktName + "</u> über den Demozeitraum hinaus nutzen zu können, " +
+			return "Um <u>" + DisplayProduktName + "</u> über den Demozeitraum hinaus nutzen zu können, " +
 					 "erwerben Sie eine Lizenz in unseren Online Shop." +
 					 "<br><br>Nach erfolgreicher Kaufabwicklung kann die Software mit der erworbenen Lizenz freigeschaltet werden." +
 					 "<br><br>Informationen zu den Lizenz- und Lieferbedingungen finden Sie ebenfalls in unseren Online Shop, bzw während der Kaufabwicklung.";
-
-			return sValue;
 		}
 
 		/// <summary>
